@@ -20,4 +20,14 @@ public class GameScreen
 	public static string Paused = "PausedPanel";
 	public static string GameOver = "GameOverPanel";
     public static string Completed = "GameCompletedPanel";
+
+	// Indexes into TransitionManager.screenList, for SetActive(int). CoinMap and PurchaseMap are
+	// both the map purchase screen.
+	public static int Start = 0;
+	public static int Confim = 1;
+	public static int Menu = 2;
+	public static int Weapon = 3;
+	public static int PurchaseMap = 4;
+	public static int CoinMap = 4;
+	public static int CoinWeapon = 5;
 }

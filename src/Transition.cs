@@ -199,10 +199,6 @@ public class Transition : MonoBehaviour
 			TransitionManager.Instance.HandleAndroidBackButton(false);
 			PlayerPrefs.SetInt("RateUS",1);
 		}
-		if(control == "TwitterButton"){
-			TwitterIntegration.Instance.OpenTwitter();
-		}
-
 		if(control == "LeaderboardButton")
 		{
 			LeaderboardIntegration.ShowLeaderboard();

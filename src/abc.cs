@@ -14,6 +14,10 @@ public class abc : MonoBehaviour
 	float horizontalangle;
 	float verticalangle;
 	public Transform fpscamera;
+	/// <summary>
+	/// The stand's own direction, which Player sets; the body turns relative to it.
+	/// </summary>
+	public Quaternion originalRotation = Quaternion.identity;
 
 	bool stop;
 
@@ -49,11 +53,20 @@ public class abc : MonoBehaviour
 			horizontalangle = clampangle (horizontalangle, -maxhorizontalangle, maxhorizontalangle);
 			verticalangle = clampangle (verticalangle, -maxverticalangle, maxverticalangle);
 
-			transform.rotation = Quaternion.Euler (new Vector3 (0, horizontalangle, 0));
+			transform.rotation = originalRotation * Quaternion.Euler (new Vector3 (0, horizontalangle, 0));
 			// Pitch is negated because a positive Euler x tilts the camera down.
 			fpscamera.transform.localRotation = Quaternion.Euler (new Vector3 (-verticalangle, 0, 0));
 		}
 	}
+	/// <summary>
+	/// Puts the view back to the stand's own direction.
+	/// </summary>
+	public void Reset()
+	{
+		horizontalangle = 0;
+		verticalangle = 0;
+	}
+
 	/// <summary>
 	/// Wraps by 360 once, then clamps. For example, 370 becomes 10, and with max 90 it stays 10.
 	/// </summary>

@@ -1,0 +1,41 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Fades its text or image out over duration seconds of scaled time while its object is active.
+/// With endRound set, the end of the fade ends the round, so that GamePlay shows the game-over or
+/// completed panel.
+/// </summary>
+public class FadeOut : MonoBehaviour
+{
+	public float duration = 2f;
+	public bool endRound;
+	float elapsed;
+
+	void Update()
+	{
+		if (elapsed >= duration)
+			return;
+		elapsed += Time.deltaTime;
+		SetAlpha(1 - elapsed / duration);
+		if (elapsed >= duration && endRound)
+			TransitionManager.GameOver();
+	}
+
+	/// <summary>
+	/// Makes the graphic whole and starts the fade again.
+	/// </summary>
+	public void Reset()
+	{
+		elapsed = 0;
+		SetAlpha(1);
+	}
+
+	void SetAlpha(float alpha)
+	{
+		Graphic graphic = GetComponent<Graphic>();
+		Color color = graphic.color;
+		color.a = Mathf.Clamp(alpha, 0, 1);
+		graphic.color = color;
+	}
+}

@@ -1,0 +1,5 @@
+public enum GunState
+{
+	Empty = 0,
+	Full = 1,
+}
