@@ -12,6 +12,8 @@ public class Launch
 {
 	public const string Menu = "wait 3.5;";
 	public const string ToWaves = Menu + "click StartButton;wait 0.5;click LakeUnlocked;wait 0.5;click Weapon1Button;wait 0.5;";
+	public const string ToStates = Menu + "click LoginButton;wait 0.5;click JungleLocked;wait 0.5;click Weapon1Button;wait 0.5;";
+	public static readonly string[] Quiet = { "RateUS=1", "Social=1" };
 	public readonly string Folder = Directory.CreateTempSubdirectory("game").FullName;
 
 	/// <summary>Integer PlayerPrefs stored before the first launch, e.g. "TotalCash=120".</summary>
@@ -29,6 +31,8 @@ public class Launch
 			RedirectStandardOutput = true,
 		};
 		start.Environment["PERSISTENT_DATA_PATH"] = Folder;
+		start.Environment.Remove("http_proxy");
+		start.Environment.Remove("HTTP_PROXY");
 		foreach (var pair in environment)
 			start.Environment[pair.Split('=')[0]] = pair.Split('=', 2)[1];
 		using var process = Process.Start(start);
@@ -43,6 +47,12 @@ public class Launch
 	public static string[] Shows(string output)
 	{
 		return Regex.Matches(output, @"^> show\n((?:(?!> ).*\n)*)", RegexOptions.Multiline).Select(m => m.Groups[1].Value).ToArray();
+	}
+
+	/// <summary>Where a duck stood at a show: x, y, z.</summary>
+	public static float[] Duck(string show, string name)
+	{
+		return Regex.Match(show, "duck " + name + " at (\\S+) (\\S+) (\\S+)").Groups.Values.Skip(1).Select(g => float.Parse(g.Value)).ToArray();
 	}
 
 	/// <summary>The stored value of a PlayerPrefs key after the last launch.</summary>
