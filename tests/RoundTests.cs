@@ -1,0 +1,170 @@
+using System.Linq;
+using Xunit;
+using static Launch;
+
+/// <summary>The rounds' jobs, scenes S1_WaveMode and S2_InfinityMode.</summary>
+public class RoundTests
+{
+	const string Wave1 = ToWaves + "click Wave1;wait 0.5;";
+	const string Gun2Wave1 = Menu + "click StartButton;wait 0.5;click LakeUnlocked;wait 0.5;click Weapon2Locked;wait 0.5;click Wave1;wait 0.5;";
+	const string Fire = "click FireButton;wait 2;";
+
+	[Fact]
+	public void WaveRoundStartsScoresHitsPassesTheWaveAndMovesOn()
+	{
+		var game = new Launch(Quiet);
+		var shows = Shows(game.Run(Wave1 + "show;" + Fire + Fire + Fire + "show;click NextButton;wait 0.5;show"));
+		Assert.Contains("scene: S1_WaveMode\nscreen: GamePlay\n", shows[0]);
+		Assert.Contains("text TimeText: 01 : 04\ntext ScoreText: 0\n", shows[0]);
+		Assert.Contains("text DuckText: 0/3\ntext SeasonText: SPRING\n", shows[0]);
+		Assert.Contains("panels: WaveCompletedMessage\n", shows[1]);
+		Assert.Contains("text PassedText: GEORGIA\n", shows[1]);
+		Assert.Contains("text ScoreText: 45\n", shows[2]);
+		Assert.Contains("text DuckText: 3/8\ntext SeasonText: SUMMER\n", shows[2]);
+		Assert.Contains("view: yaw 10,", shows[2]);
+		Assert.Equal("1", game.Pref("LastLevelUnlocked"));
+		Assert.Equal("45", game.Pref("TotalCash"));
+	}
+
+	[Fact]
+	public void SixthWaveCompletesTheChampionship()
+	{
+		var game = new Launch([.. Quiet, "LastLevelUnlocked=5"]);
+		var shows = Shows(game.Run(ToWaves + "click Wave6;wait 0.5;" + string.Concat(Enumerable.Repeat(Fire, 15)) + "show;wait 2.5;show"));
+		Assert.Contains("panels: LevelCompletedMessage\n", shows[0]);
+		Assert.Contains("screen: GameCompletedPanel\n", shows[1]);
+		Assert.Equal("6", game.Pref("LastLevelUnlocked"));
+		Assert.Equal("1", game.Pref("ChampionshipUnlocked"));
+		Assert.Equal("1", game.Pref("GameOverStatus"));
+	}
+
+	[Fact]
+	public void WaveTimeOutFailsThenShowsTheGameOverPanelAndItsButtons()
+	{
+		var shows = Shows(new Launch(Quiet).Run(Wave1 + "wait 65;show;wait 2.5;show;wait 3.5;show"));
+		Assert.Contains("panels: WaveFailedMessage\n", shows[0]);
+		Assert.Contains("text FailedText: GEORGIA\n", shows[0]);
+		Assert.Contains("screen: GameOverPanel\n", shows[1]);
+		Assert.DoesNotContain("button RestartButton", shows[1]);
+		Assert.Contains("button RestartButton: RestartButtonOff\nbutton MenuButton: MenuButtonOff\n", shows[2]);
+		Assert.DoesNotContain("VideoButton", shows[2]);
+	}
+
+	[Fact]
+	public void EndlessRoundSendsDuckGroupsThatAreShotLandedAndReplaced()
+	{
+		var game = new Launch([.. Quiet, "Map2Unlocked=1"]);
+		var shows = Shows(game.Run(ToStates + "click State (2);wait 2;show;" + Fire + "show;click WhistleButton;wait 3;show;wait 22;show"));
+		Assert.Contains("scene: S2_InfinityMode\n", shows[0]);
+		Assert.Contains("text TimeText: 02 : 28\n", shows[0]);
+		Assert.Contains("view: yaw 10,", shows[0]);
+		Assert.InRange(Duck(shows[0], "GroupDuck1")[0], 800, 900);
+		Assert.Contains("text ScoreText: 15\n", shows[1]);
+		Assert.Contains(" falling\n", shows[1]);
+		Assert.DoesNotContain("WhistleButton", shows[2]);
+		Assert.Equal(0, Duck(shows[2], "GroupDuck1")[1]);
+		float[] next = Duck(shows[3], "GroupDuck1");
+		Assert.InRange(next[1], 1, 39);
+		Assert.DoesNotContain(" falling\n", shows[3]);
+		Assert.Equal("15", game.Pref("TotalScore"));
+	}
+
+	[Fact]
+	public void EndlessRoundEndsOnTimeAndRestartsThroughAnAd()
+	{
+		var game = new Launch([.. Quiet, "Map2Unlocked=1"]);
+		var output = game.Run(ToStates + "click State (1);wait 150.5;show;wait 2.5;show;wait 3.5;click RestartButton;wait 0.5;prefs;show;click PauseButton;wait 0.5;click RestartButton;wait 0.5;prefs");
+		var shows = Shows(output);
+		Assert.Contains("panels: WaveFailedMessage\n", shows[0]);
+		Assert.Contains("screen: GameOverPanel\n", shows[1]);
+		Assert.Contains("AdScreen = InfinityFailRestart\n", output);
+		Assert.Contains("scene: S2_InfinityMode\nscreen: GamePlay\n", shows[2]);
+		Assert.Contains("AdScreen = InfinityPauseRestart\n", output);
+	}
+
+	[Fact]
+	public void PauseResumeClaimStandsAndRestartOrMenuWithoutAnAd()
+	{
+		var game = new Launch(Quiet);
+		var output = game.Run(Wave1 + "click PauseButton;wait 0.5;show;click ClaimRewardButton;wait 0.5;show;click ResumeButton;wait 0.5;show;key P;show;click PauseButton;wait 0.5;click RestartButton;wait 0.5;show;click PauseButton;wait 0.5;click MenuFromPauseButton;wait 0.5;show", "INTERSTITIAL_AD_UNIT=");
+		var shows = Shows(output);
+		Assert.Contains("screen: PausedPanel\n", shows[0]);
+		Assert.Contains("time scale: 0\n", shows[0]);
+		Assert.Contains("text CoinsText: 10\n", shows[1]);
+		Assert.DoesNotContain("ClaimRewardButton", shows[1]);
+		Assert.Contains("panels: HudPanel\n", shows[2]);
+		Assert.Contains("time scale: 1\n", shows[2]);
+		Assert.Contains("view: yaw 10,", shows[3]);
+		Assert.Contains("scene: S1_WaveMode\nscreen: GamePlay\n", shows[4]);
+		Assert.Contains("view: yaw 0,", shows[4]);
+		Assert.Contains("scene: S0_MainMenu\n", shows[5]);
+		Assert.DoesNotContain("interstitial shown", output);
+	}
+
+	[Fact]
+	public void SecondGunWithoutBulletsOpensThePurchasePanelThenSwitchesBack()
+	{
+		var game = new Launch([.. Quiet, "Weapon2Unlocked=1", "TotalCash=300"]);
+		var output = game.Run(Gun2Wave1 + "show;click 500Button;wait 0.5;show;click BuyBulletsButton;wait 0.5;click GunSwitchButton;wait 0.5;show");
+		var shows = Shows(output);
+		Assert.Contains("screen: BulletPurchasePanel\n", shows[0]);
+		Assert.Contains("text CoinsPopup: Not enough coins\n", shows[1]);
+		Assert.Contains("Billing: duck_hunting_multi_shot_gun_bullets not paid", output);
+		Assert.Contains("panels: HudPanel\n", shows[2]);
+		Assert.DoesNotContain("BulletsText", shows[2]);
+		Assert.Equal("0", game.Pref("CurrentWeapon"));
+	}
+
+	[Fact]
+	public void SecondGunRoundsAreGrantedShotRefilledAndKeptForTheNextRound()
+	{
+		var game = new Launch([.. Quiet, "Weapon2Unlocked=1", "AmmoClip=100", "TotalCash=600"]);
+		var shows = Shows(game.Run(Gun2Wave1 + "show;click FireButton;wait 0.3;show"));
+		Assert.Contains("text BulletsText: 5 / 95\n", shows[0]);
+		Assert.Contains("text BulletsText: 4 / 95\n", shows[1]);
+		Assert.Equal("95", game.Pref("GunClip"));
+		Assert.Contains("text BulletsText: 4 / 95\n", Shows(game.Run(Gun2Wave1 + "show"))[0]);
+		var empty = new Launch([.. Quiet, "Weapon2Unlocked=1", "TotalCash=600", "GunAmmoIn=1", "GunClip=3"]);
+		shows = Shows(empty.Run(Gun2Wave1 + "click FireButton;wait 0.3;click FireButton;wait 0.3;click FireButton;wait 0.3;click FireButton;wait 0.3;show;click 500Button;wait 0.5;show"));
+		Assert.Contains("screen: BulletPurchasePanel\n", shows[0]);
+		Assert.Contains("text BulletsText: 0 / 100\n", shows[1]);
+		Assert.Equal("100", empty.Pref("TotalCash"));
+	}
+
+	[Fact]
+	public void BannerShowsInMenusAndInterstitialsLeadToRestartOrMenu()
+	{
+		var game = new Launch(Quiet);
+		var output = game.Run(Wave1 + "click PauseButton;wait 0.5;click RestartButton;wait 0.5;prefs;show;click PauseButton;wait 0.5;click MenuFromPauseButton;wait 0.5;prefs;show");
+		var shows = Shows(output);
+		Assert.True(output.IndexOf("Ads: banner shown") < output.IndexOf("Ads: banner hidden"));
+		Assert.Contains("AdScreen = WavePauseRestart\n", output);
+		Assert.Contains("scene: S1_WaveMode\nscreen: GamePlay\n", shows[0]);
+		Assert.Contains("AdScreen = WavePauseMenu\n", output);
+		Assert.Contains("ReturnCode = 4\n", output);
+		Assert.Contains("scene: S0_MainMenu\n", shows[1]);
+		Assert.Equal(2, output.Split("Ads: interstitial shown").Length - 1);
+	}
+
+	[Fact]
+	public void GameOverButtonsShowAnInterstitialBeforeRestartOrMenu()
+	{
+		var game = new Launch(Quiet);
+		var output = game.Run(Wave1 + "wait 71;click RestartButton;wait 0.5;prefs;show;wait 71;click MenuButton;wait 0.5;prefs;show");
+		var shows = Shows(output);
+		Assert.Contains("AdScreen = WaveFailRestart\n", output);
+		Assert.Contains("scene: S1_WaveMode\nscreen: GamePlay\n", shows[0]);
+		Assert.Contains("AdScreen = WaveFailMenu\n", output);
+		Assert.Contains("scene: S0_MainMenu\n", shows[1]);
+	}
+
+	[Fact]
+	public void DragTurnsTheViewWithinItsLimitsRelativeToTheStand()
+	{
+		var shows = Shows(new Launch(Quiet).Run(Wave1 + "drag 30 10;show;drag 100 100;show;key P;show;drag -20 0;show"));
+		Assert.Contains("view: yaw 30, pitch 10\n", shows[0]);
+		Assert.Contains("view: yaw 60, pitch 30\n", shows[1]);
+		Assert.Contains("view: yaw 10, pitch 0\n", shows[2]);
+		Assert.Contains("view: yaw -10, pitch 0\n", shows[3]);
+	}
+}
