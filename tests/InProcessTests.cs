@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// The game run inside the test process through the host's own setup and commands, for what no
+/// command reaches: an ad closing with ReturnCode 1 to 3, which nothing in the game stores, and
+/// TransitionManager's helpers.
+/// </summary>
+public class InProcessTests
+{
+	static InProcessTests()
+	{
+		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Directory.CreateTempSubdirectory("game").FullName);
+		Program.Setup();
+		Program.Execute("wait 3.5");
+	}
+
+	static void Do(params string[] commands)
+	{
+		foreach (string command in commands)
+			Program.Execute(command);
+	}
+
+	static void Load(string scene)
+	{
+		SceneManager.LoadScene(scene);
+		Do("wait 0.5");
+	}
+
+	static void AdClosesWith(int returnCode)
+	{
+		PlayerPrefs.SetInt("ReturnCode", returnCode);
+		SimpleGoogleAdmobScript.Instance.LoadInterstitial();
+		SimpleGoogleAdmobScript.Instance.ShowInterstitial();
+		Do("wait 0.1");
+	}
+
+	[Fact]
+	public void AdReturnCodesOneToThreeOpenScreensWhoseButtonsPlayInPlace()
+	{
+		Load("S1_WaveMode");
+		AdClosesWith(1);
+		Assert.Equal(GameScreen.WaveSelection, TransitionManager.CurrentScreen);
+		Assert.True(GameObject.Find(GameScreen.Hud));
+		Do("click GamePlayWave2", "wait 0.5");
+		Assert.True(GameObject.Find("LockedWaveInfo"));
+		Do("click GamePlayWave1", "wait 0.5");
+		Assert.Equal(GameScreen.GamePlay, TransitionManager.CurrentScreen);
+		Assert.Equal(1, PlayerPrefs.GetInt("WavePoints"));
+		AdClosesWith(2);
+		Assert.Equal(GameScreen.GameOver, TransitionManager.CurrentScreen);
+		Load("S2_InfinityMode");
+		AdClosesWith(3);
+		Assert.Equal(GameScreen.InifnitySelection, TransitionManager.CurrentScreen);
+		Do("click GamePlayState (3)", "wait 0.5");
+		Assert.Equal(GameScreen.GamePlay, TransitionManager.CurrentScreen);
+		Assert.Equal(2, GameObject.FindWithTag("Player").GetComponent<Player>().index);
+		AdClosesWith(3);
+		Do("click MenuButton", "wait 0.5");
+		Assert.Equal("InfinityMapMenu", PlayerPrefs.GetString("AdScreen"));
+		Assert.Equal("S0_MainMenu", SceneManager.GetActiveScene().name);
+	}
+
+	[Fact]
+	public void SavePathVolumeLookupPelletSpreadAndEffect()
+	{
+		Assert.Equal(Path.Combine(Path.GetDirectoryName(Application.dataPath), "save.dat"), TransitionManager.GetSavePath("save.dat"));
+		TransitionManager.UpdateVolume(0.25f);
+		Assert.Equal(0.25f, AudioListener.volume);
+		TransitionManager.UpdateVolume(1);
+		Load("S1_WaveMode");
+		Assert.Same(GameObject.Find("Canvas").GetComponent<Transition>(), TransitionManager.Get<Transition>("Canvas"));
+		Gun gun = GameObject.FindWithTag("Player").GetComponent<GunHanddle>().Guns[1];
+		gun.AmmoIn = 1;
+		gun.Shoot();
+		Do("wait 0.1");
+		// Spread tilts pellet 1 up by spreadXA on Start and again on its first Update.
+		Transform pellet = GameObject.Find("Gun2Bullet(Clone)").transform.Find("AS_Bullet (1)");
+		Assert.InRange((pellet.localRotation * Vector3.forward).y, 0.069f, 0.071f);
+		Transform effect = GameObject.Find("Effect").transform;
+		Vector3 toCamera = (GameObject.Find("FPSCamera").transform.position - effect.position).normalized;
+		Assert.InRange(Vector3.Dot(effect.forward, toCamera), 0.999f, 1.001f);
+	}
+}
