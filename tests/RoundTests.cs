@@ -124,6 +124,9 @@ public class RoundTests
 		Assert.Contains("text BulletsText: 4 / 95\n", shows[1]);
 		Assert.Equal("95", game.Pref("GunClip"));
 		Assert.Contains("text BulletsText: 4 / 95\n", Shows(game.Run(Gun2Wave1 + "show"))[0]);
+		var odd = new Launch([.. Quiet, "Weapon2Unlocked=1", "GunAmmoIn=2", "GunClip=13"]);
+		odd.Run(Gun2Wave1);
+		Assert.Equal("10", odd.Pref("GunClip"));
 		var empty = new Launch([.. Quiet, "Weapon2Unlocked=1", "TotalCash=600", "GunAmmoIn=1", "GunClip=3"]);
 		shows = Shows(empty.Run(Gun2Wave1 + "click FireButton;wait 0.3;click FireButton;wait 0.3;click FireButton;wait 0.3;click FireButton;wait 0.3;show;click 500Button;wait 0.5;show"));
 		Assert.Contains("screen: BulletPurchasePanel\n", shows[0]);
