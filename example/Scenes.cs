@@ -120,12 +120,15 @@ static class Scenes
 		GameObject paused = CoinPanel(canvas, "PausedPanel", "ResumeButton", "RestartButton", "MenuFromPauseButton");
 		play.rewardpopup = Make("RewardPopup", paused);
 		Press(play.rewardpopup, "ClaimRewardButton", play.claimreward);
+		Press(paused, "WaveSelectionButton", play.ShowWaveSelectionPanel);
 		foreach (string name in new[] { "GameOverPanel", "GameCompletedPanel" })
 		{
 			GameObject panel = Panel(canvas, name);
 			GameObject video = Press(panel, "VideoButton", play.showvideoad).gameObject;
 			panel.AddComponent<VideoBtn>().videobutton = video;
-			panel.AddComponent<ShowAfterSeconds>().buttons = new[] { Press(panel, "RestartButton", null, false).gameObject, Press(panel, "MenuButton", null, false).gameObject, video };
+			// Transition's RestartButton acts only on the paused and game-over screens.
+			string[] buttons = name == "GameOverPanel" ? new[] { "RestartButton", "MenuButton" } : new[] { "MenuButton" };
+			panel.AddComponent<ShowAfterSeconds>().buttons = buttons.Select(button => Press(panel, button, null, false).gameObject).Append(video).ToArray();
 		}
 		Popup(CoinPanel(canvas, "BulletPurchasePanel", "500Button", "BuyBulletsButton", "GunSwitchButton"), "CoinsPopup", "Not enough coins");
 		Panel(canvas, "LoadingPanel").AddComponent<Loading>();
@@ -140,7 +143,9 @@ static class Scenes
 			play.seasonName = new[] { "SPRING", "SUMMER", "AUTUMN", "WINTER", "RAINY SEASON", "DRY SEASON" };
 			play.seasonImg = Enumerable.Range(1, 6).Select(i => Resources.Load<Sprite>("Sprite/Season" + i)).ToArray();
 			Selection(canvas, "WaveSelectionPanel", "LockedWaveInfo", Enumerable.Range(1, 6).Select(i => "GamePlayWave" + i), "MenuButton");
+			// It holds NextButton, so it stays up, unfaded, until the button is pressed.
 			GameObject passed = Popup(canvas, "WaveCompletedMessage", "WAVE COMPLETED");
+			passed.GetComponent<FadeOut>().duration = float.PositiveInfinity;
 			play.passedText = Label(passed, "PassedText");
 			Press(passed, "NextButton");
 			play.failedText = Label(failed, "FailedText");

@@ -2,9 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Fades its text or image out over duration seconds of scaled time while its object is active.
-/// With endRound set, the end of the fade ends the round, so that GamePlay shows the game-over or
-/// completed panel.
+/// Fades its text or image out over duration seconds of scaled time while its object is active,
+/// then hides it. With endRound set, the end of the fade first ends the round, so that GamePlay
+/// shows the game-over or completed panel.
 /// </summary>
 public class FadeOut : MonoBehaviour
 {
@@ -14,21 +14,23 @@ public class FadeOut : MonoBehaviour
 
 	void Update()
 	{
-		if (elapsed >= duration)
-			return;
 		elapsed += Time.deltaTime;
 		SetAlpha(1 - elapsed / duration);
-		if (elapsed >= duration && endRound)
+		if (elapsed < duration)
+			return;
+		if (endRound)
 			TransitionManager.GameOver();
+		Reset();
 	}
 
 	/// <summary>
-	/// Makes the graphic whole and starts the fade again.
+	/// Hides the object, whole, so that its next showing fades from the start.
 	/// </summary>
 	public void Reset()
 	{
 		elapsed = 0;
 		SetAlpha(1);
+		gameObject.SetActive(false);
 	}
 
 	void SetAlpha(float alpha)

@@ -74,6 +74,8 @@ public class GamePlay : MonoBehaviour
 		Bird.WarningCounter = 0;
 
 		Variable.Reset();
+		// Each round counts one play, which MainMenu reads for its rate and social panels.
+		PlayerPrefs.SetInt("Played", PlayerPrefs.GetInt("Played") + 1);
 		SimpleGoogleAdmobScript.Instance.HideBanner();
 		SimpleGoogleAdmobScript.Instance.LoadInterstitial();
 		if(waveMode)
@@ -586,9 +588,17 @@ public class GamePlay : MonoBehaviour
 		Variable.KillLimit = state * 10;
     }
 
+    /// <summary>
+    /// Opens the wave or state selection panel through Google's ReturnCode 1 or 3: after an
+    /// interstitial when one is loaded, else at once.
+    /// </summary>
     public void ShowWaveSelectionPanel()
     {
-
+		PlayerPrefs.SetInt("ReturnCode", waveMode ? 1 : 3);
+		if (SimpleGoogleAdmobScript.Instance.IsInterstitialLoaded())
+			SimpleGoogleAdmobScript.Instance.ShowInterstitial();
+		else
+			SimpleGoogleAdmobScript.Instance.GetComponent<Google>().Admob_AdCompleted(this, EventArgs.Empty);
     }
 
 	public void ResetWave1()

@@ -21,7 +21,7 @@ public class Google : MonoBehaviour {
 	/// ReturnCode chooses the screen that appears after an ad ends; any value other than 0 to 4
 	/// does nothing.
 	/// </summary>
-	void Admob_AdCompleted (object sender, System.EventArgs e)
+	public void Admob_AdCompleted (object sender, System.EventArgs e)
 	{
 		int returnCode = PlayerPrefs.GetInt("ReturnCode");
 		if(returnCode == 0)

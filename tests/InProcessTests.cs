@@ -6,7 +6,7 @@ using Xunit;
 
 /// <summary>
 /// The game run inside the test process through the host's own setup and commands, for what no
-/// command reaches: an ad closing with ReturnCode 1 to 3, which nothing in the game stores, and
+/// command reaches: an ad closing with ReturnCode 2, which nothing in the game stores, and
 /// TransitionManager's helpers.
 /// </summary>
 public class InProcessTests
@@ -30,38 +30,15 @@ public class InProcessTests
 		Do("wait 0.5");
 	}
 
-	static void AdClosesWith(int returnCode)
+	[Fact]
+	public void AdReturnCodeTwoEndsTheRound()
 	{
-		PlayerPrefs.SetInt("ReturnCode", returnCode);
+		Load("S1_WaveMode");
+		PlayerPrefs.SetInt("ReturnCode", 2);
 		SimpleGoogleAdmobScript.Instance.LoadInterstitial();
 		SimpleGoogleAdmobScript.Instance.ShowInterstitial();
 		Do("wait 0.1");
-	}
-
-	[Fact]
-	public void AdReturnCodesOneToThreeOpenScreensWhoseButtonsPlayInPlace()
-	{
-		Load("S1_WaveMode");
-		AdClosesWith(1);
-		Assert.Equal(GameScreen.WaveSelection, TransitionManager.CurrentScreen);
-		Assert.True(GameObject.Find(GameScreen.Hud));
-		Do("click GamePlayWave2", "wait 0.5");
-		Assert.True(GameObject.Find("LockedWaveInfo"));
-		Do("click GamePlayWave1", "wait 0.5");
-		Assert.Equal(GameScreen.GamePlay, TransitionManager.CurrentScreen);
-		Assert.Equal(1, PlayerPrefs.GetInt("WavePoints"));
-		AdClosesWith(2);
 		Assert.Equal(GameScreen.GameOver, TransitionManager.CurrentScreen);
-		Load("S2_InfinityMode");
-		AdClosesWith(3);
-		Assert.Equal(GameScreen.InifnitySelection, TransitionManager.CurrentScreen);
-		Do("click GamePlayState (3)", "wait 0.5");
-		Assert.Equal(GameScreen.GamePlay, TransitionManager.CurrentScreen);
-		Assert.Equal(2, GameObject.FindWithTag("Player").GetComponent<Player>().index);
-		AdClosesWith(3);
-		Do("click MenuButton", "wait 0.5");
-		Assert.Equal("InfinityMapMenu", PlayerPrefs.GetString("AdScreen"));
-		Assert.Equal("S0_MainMenu", SceneManager.GetActiveScene().name);
 	}
 
 	[Fact]

@@ -45,6 +45,10 @@ public class MenuTests
 		Assert.Contains("panels: MainMenuPanel\n", second[1]);
 		Assert.Equal("1", game.Pref("RateUS"));
 		Assert.Contains("panels: MainMenuPanel\n", Shows(game.Run(Menu + "show"))[0]);
+		const string Round = "click StartButton;wait 0.5;click LakeUnlocked;wait 0.5;click Weapon1Button;wait 0.5;click Wave1;wait 0.5;click PauseButton;wait 0.5;click MenuFromPauseButton;wait 1;";
+		var played = Shows(new Launch("Social=1").Run(Menu + Round + "show;" + Round + Round + Round + Round + "show"));
+		Assert.Contains("panels: MainMenuPanel\n", played[0]);
+		Assert.Contains("panels: MainMenuPanel, RatePanel\n", played[1]);
 		var rated = new Launch("Social=1");
 		Assert.Contains("OpenURL: market://details?id=", rated.Run(Menu + "click RateUs;wait 0.5"));
 		Assert.Equal("1", rated.Pref("RateUS"));
@@ -143,11 +147,12 @@ public class MenuTests
 	public void CoinPurchasesSpendCoinsOrShowTheCoinsPopupWhenShort()
 	{
 		var game = new Launch([.. Quiet, "TotalCash=2500"]);
-		var shows = Shows(game.Run(Menu + "click StartButton;wait 0.5;click LakeUnlocked;wait 0.5;click Weapon2Locked;wait 0.5;show;click CoinWeaponButton;wait 0.5;show;click BackButton;wait 0.5;click JungleLocked;wait 0.5;click CoinMapButton;wait 0.5;show"));
+		var shows = Shows(game.Run(Menu + "click StartButton;wait 0.5;click LakeUnlocked;wait 0.5;click Weapon2Locked;wait 0.5;show;click CoinWeaponButton;wait 0.5;show;click BackButton;wait 0.5;click JungleLocked;wait 0.5;click CoinMapButton;wait 0.5;show;wait 3;click CoinMapButton;wait 0.5;show"));
 		Assert.Contains("screen: WeaponPurchasePanel\n", shows[0]);
 		Assert.Contains("button Weapon2Locked: WeaponOpen\n", shows[1]);
 		Assert.Contains("text CoinsText: 500\n", shows[1]);
 		Assert.Contains("text CoinsPopup: Not enough coins\n", shows[2]);
+		Assert.Contains("text CoinsPopup: Not enough coins\n", shows[3]);
 		Assert.Equal("100", game.Pref("AmmoClip"));
 		Assert.Null(game.Pref("Map2Unlocked"));
 		var map = new Launch([.. Quiet, "TotalCash=1000"]);
@@ -182,25 +187,28 @@ public class MenuTests
 	public void WaveButtonsOpenOnlyUnlockedWavesAndLoadTheWaveScene()
 	{
 		var game = new Launch(Quiet);
-		var shows = Shows(game.Run(ToWaves + "show;click Wave2;wait 0.5;show;key Insert;click BackButton;wait 0.5;click Weapon1Button;wait 0.5;show;key F12;click BackButton;wait 0.5;click Weapon1Button;wait 0.5;show;click Wave6;wait 0.5;show"));
+		var shows = Shows(game.Run(ToWaves + "show;click Wave2;wait 0.5;show;wait 3;click Wave2;wait 0.5;show;key Insert;click BackButton;wait 0.5;click Weapon1Button;wait 0.5;show;key F12;click BackButton;wait 0.5;click Weapon1Button;wait 0.5;show;click Wave6;wait 0.5;show"));
 		Assert.Contains("button Wave2: Wave2Locked\n", shows[0]);
 		Assert.Contains("text LockedWaveInfo: Locked\n", shows[1]);
 		Assert.Contains("screen: WaveSelectionPanel\n", shows[1]);
-		Assert.Contains("button Wave2: Wave2Off\n", shows[2]);
-		Assert.Contains("button Wave3: Wave3Locked\n", shows[2]);
-		Assert.Contains("button Wave6: Wave6Off\n", shows[3]);
-		Assert.Contains("scene: S1_WaveMode\n", shows[4]);
-		Assert.Contains("text SeasonText: DRY SEASON\n", shows[4]);
+		Assert.Contains("text LockedWaveInfo: Locked\n", shows[2]);
+		Assert.Contains("button Wave2: Wave2Off\n", shows[3]);
+		Assert.Contains("button Wave3: Wave3Locked\n", shows[3]);
+		Assert.DoesNotContain("LockedWaveInfo", shows[3]);
+		Assert.Contains("button Wave6: Wave6Off\n", shows[4]);
+		Assert.Contains("scene: S1_WaveMode\n", shows[5]);
+		Assert.Contains("text SeasonText: DRY SEASON\n", shows[5]);
 	}
 
 	[Fact]
 	public void StateButtonsFromFortyStayLockedUntilTheChampionship()
 	{
 		var game = new Launch([.. Quiet, "Map2Unlocked=1"]);
-		var shows = Shows(game.Run(ToStates + "click State (40);wait 0.5;show;click State (3);wait 0.5;show"));
+		var shows = Shows(game.Run(ToStates + "click State (40);wait 0.5;show;wait 3;click State (41);wait 0.5;show;click State (3);wait 0.5;show"));
 		Assert.Contains("button State (39): State (39)Off\n", shows[0]);
 		Assert.Contains("text LockedStateInfo: Locked\n", shows[0]);
-		Assert.Contains("scene: S2_InfinityMode\n", shows[1]);
+		Assert.Contains("text LockedStateInfo: Locked\n", shows[1]);
+		Assert.Contains("scene: S2_InfinityMode\n", shows[2]);
 		Assert.Equal("3", game.Pref("StateLevel"));
 		var champion = new Launch([.. Quiet, "Map2Unlocked=1", "ChampionshipUnlocked=1"]);
 		Assert.Contains("scene: S2_InfinityMode\n", Shows(champion.Run(ToStates + "click State (40);wait 0.5;show"))[0]);

@@ -13,26 +13,28 @@ public class RoundTests
 	public void WaveRoundStartsScoresHitsPassesTheWaveAndMovesOn()
 	{
 		var game = new Launch(Quiet);
-		var shows = Shows(game.Run(Wave1 + "show;" + Fire + Fire + Fire + "show;click NextButton;wait 0.5;show"));
+		var shows = Shows(game.Run(Wave1 + "show;" + Fire + Fire + Fire + "wait 2;show;click NextButton;wait 0.5;show;" + string.Concat(Enumerable.Repeat(Fire, 5)) + "show"));
 		Assert.Contains("scene: S1_WaveMode\nscreen: GamePlay\n", shows[0]);
 		Assert.Contains("text TimeText: 01 : 04\ntext ScoreText: 0\n", shows[0]);
 		Assert.Contains("text DuckText: 0/3\ntext SeasonText: SPRING\n", shows[0]);
-		Assert.Contains("panels: WaveCompletedMessage\n", shows[1]);
-		Assert.Contains("text PassedText: GEORGIA\n", shows[1]);
+		Assert.Contains("panels: WaveCompletedMessage\ntext WaveCompletedMessage: WAVE COMPLETED\ntext PassedText: GEORGIA\nbutton NextButton", shows[1]);
 		Assert.Contains("text ScoreText: 45\n", shows[2]);
 		Assert.Contains("text DuckText: 3/8\ntext SeasonText: SUMMER\n", shows[2]);
 		Assert.Contains("view: yaw 10,", shows[2]);
-		Assert.Equal("1", game.Pref("LastLevelUnlocked"));
-		Assert.Equal("45", game.Pref("TotalCash"));
+		Assert.Contains("text WaveCompletedMessage: WAVE COMPLETED\ntext PassedText: ILLINOIS\n", shows[3]);
+		Assert.Equal("2", game.Pref("LastLevelUnlocked"));
+		Assert.Equal("120", game.Pref("TotalCash"));
 	}
 
 	[Fact]
 	public void SixthWaveCompletesTheChampionship()
 	{
 		var game = new Launch([.. Quiet, "LastLevelUnlocked=5"]);
-		var shows = Shows(game.Run(ToWaves + "click Wave6;wait 0.5;" + string.Concat(Enumerable.Repeat(Fire, 15)) + "show;wait 2.5;show"));
+		var shows = Shows(game.Run(ToWaves + "click Wave6;wait 0.5;" + string.Concat(Enumerable.Repeat(Fire, 15)) + "show;wait 2.5;show;wait 3.5;show;click MenuButton;wait 0.5;show"));
 		Assert.Contains("panels: LevelCompletedMessage\n", shows[0]);
 		Assert.Contains("screen: GameCompletedPanel\n", shows[1]);
+		Assert.Contains("panels: GameCompletedPanel\nbutton MenuButton: MenuButtonOff\nvolume", shows[2]);
+		Assert.Contains("scene: S0_MainMenu\n", shows[3]);
 		Assert.Equal("6", game.Pref("LastLevelUnlocked"));
 		Assert.Equal("1", game.Pref("ChampionshipUnlocked"));
 		Assert.Equal("1", game.Pref("GameOverStatus"));
@@ -99,6 +101,30 @@ public class RoundTests
 		Assert.Contains("view: yaw 0,", shows[4]);
 		Assert.Contains("scene: S0_MainMenu\n", shows[5]);
 		Assert.DoesNotContain("interstitial shown", output);
+	}
+
+	[Fact]
+	public void PauseOpensWaveOrStateSelectionAfterAnAdOrAtOnceAndItsButtonsPlayInPlace()
+	{
+		const string Selection = "click PauseButton;wait 0.5;click WaveSelectionButton;wait 0.5;";
+		var game = new Launch([.. Quiet, "LastLevelUnlocked=1"]);
+		var output = game.Run(Wave1 + Selection + "prefs;show;click GamePlayWave3;wait 0.5;show;click GamePlayWave2;wait 0.5;show;" + Selection + "click MenuButton;wait 0.5;prefs;show");
+		var shows = Shows(output);
+		Assert.Contains("> click WaveSelectionButton\nAds: interstitial shown\n", output);
+		Assert.Contains("ReturnCode = 1\n", output);
+		Assert.Contains("screen: WaveSelectionPanel\npanels: HudPanel, WaveSelectionPanel\n", shows[0]);
+		Assert.Contains("text LockedWaveInfo: Locked\n", shows[1]);
+		Assert.Contains("screen: GamePlay\n", shows[2]);
+		Assert.Contains("text DuckText: 3/8\ntext SeasonText: SUMMER\n", shows[2]);
+		Assert.Contains("AdScreen = WaveMapMenu\n", output);
+		Assert.Contains("scene: S0_MainMenu\n", shows[3]);
+		var endless = new Launch([.. Quiet, "Map2Unlocked=1"]);
+		shows = Shows(endless.Run(ToStates + "click State (1);wait 0.5;" + Selection + "show;click GamePlayState (3);wait 0.5;show", "INTERSTITIAL_AD_UNIT="));
+		Assert.Contains("screen: InfinitySelectionPanel\npanels: HudPanel, InfinitySelectionPanel\n", shows[0]);
+		Assert.Contains("time scale: 1\n", shows[0]);
+		Assert.Contains("scene: S2_InfinityMode\nscreen: GamePlay\n", shows[1]);
+		Assert.Contains("view: yaw 20,", shows[1]);
+		Assert.Equal("3", endless.Pref("StateLevel"));
 	}
 
 	[Fact]
