@@ -419,6 +419,8 @@ public class GamePlay : MonoBehaviour
 
 	void PauseTime()
 	{
+		if(!TransitionManager.Started)
+			TransitionManager.TimePause ();
 	}
 
 	public void StartWave1()

@@ -13,15 +13,20 @@ public class RoundTests
 	public void WaveRoundStartsScoresHitsPassesTheWaveAndMovesOn()
 	{
 		var game = new Launch(Quiet);
-		var shows = Shows(game.Run(Wave1 + "show;" + Fire + Fire + Fire + "wait 2;show;click NextButton;wait 0.5;show;" + string.Concat(Enumerable.Repeat(Fire, 5)) + "show"));
+		var shows = Shows(game.Run(Wave1 + "show;" + Fire + Fire + Fire + "wait 2;show;click NextButton;wait 0.5;show;" + string.Concat(Enumerable.Repeat(Fire, 4)) + "click FireButton;wait 1.8;show;click NextButton;wait 1;show;wait 1;show"));
 		Assert.Contains("scene: S1_WaveMode\nscreen: GamePlay\n", shows[0]);
 		Assert.Contains("text TimeText: 01 : 04\ntext ScoreText: 0\n", shows[0]);
 		Assert.Contains("text DuckText: 0/3\ntext SeasonText: SPRING\n", shows[0]);
 		Assert.Contains("panels: WaveCompletedMessage\ntext WaveCompletedMessage: WAVE COMPLETED\ntext PassedText: GEORGIA\nbutton NextButton", shows[1]);
-		Assert.Contains("text ScoreText: 45\n", shows[2]);
+		Assert.Contains("time scale: 0\n", shows[1]);
+		Assert.Contains("text TimeText: 01 : 14\ntext ScoreText: 45\n", shows[2]);
+		Assert.Contains("time scale: 1\n", shows[2]);
 		Assert.Contains("text DuckText: 3/8\ntext SeasonText: SUMMER\n", shows[2]);
 		Assert.Contains("view: yaw 10,", shows[2]);
 		Assert.Contains("text WaveCompletedMessage: WAVE COMPLETED\ntext PassedText: ILLINOIS\n", shows[3]);
+		Assert.Contains("text TimeText: 01 : 24\n", shows[4]);
+		Assert.Contains("text TimeText: 01 : 23\n", shows[5]);
+		Assert.Contains("time scale: 1\n", shows[5]);
 		Assert.Equal("2", game.Pref("LastLevelUnlocked"));
 		Assert.Equal("120", game.Pref("TotalCash"));
 	}
