@@ -163,7 +163,7 @@ public class TransitionManager : MonoBehaviour {
 	{
 		GameObject obj = GameObject.Find (name);
 		Component component = obj.GetComponent (typeof(T));
-		return (T)Convert.ChangeType (component, typeof(T));
+		return (T)(object)component;
 	}
 
 	/// <summary>
@@ -302,10 +302,11 @@ public class TransitionManager : MonoBehaviour {
 
 	/// <summary>
 	/// Acts only on the screenList entry whose name equals CurrentScreen, moving to its to screen.
-	/// A screen with no entry does nothing.
+	/// A screen with no entry does nothing, and a pending Escape is dropped.
 	/// </summary>
 	public void HandleAndroidBackButton(bool playSound)
 	{
+		pressed = false;
 		if (screenList.Count > 0) 
 		{
 			for (int i = 0; i < screenList.Count; ++i) 

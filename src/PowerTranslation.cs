@@ -40,6 +40,9 @@ public class PowerTranslation : MonoBehaviour
 
                 Variable.WaveKilled += 1;
                 updated = false;
+                // The bullet is destroyed at once, so deactivate never runs: the target is
+                // cleared here.
+                GunHanddle.target = null;
                 
             Invoke("deactivate",3);
             Destroy(gameObject);

@@ -1,6 +1,8 @@
 using UnityEngine;
 using System;
+using System.Collections;
 using System.Net;
+using System.Threading.Tasks;
 
 public class RateUsScript : MonoBehaviour
 {
@@ -15,7 +17,7 @@ public class RateUsScript : MonoBehaviour
         TransitionManager.SetActive("Canvas", null, "Canvas", null, "SuggestionPanel");
     }
 
-    private void Start()
+    private IEnumerator Start()
     {
         // The counter starts at 0, so the first counted launch makes it 1.
         if (!PlayerPrefs.HasKey("5timer"))
@@ -25,8 +27,12 @@ public class RateUsScript : MonoBehaviour
         // Once Never is 1, launches are no longer counted and the panel is not scheduled.
         if (PlayerPrefs.GetInt("Never") < 1)
         {
-            // Launches where the test request fails are not counted.
-            if (CheckForInternetConnection())
+            // Launches where the test request fails are not counted. The request runs off the
+            // main thread, so a slow network does not hold up the launch.
+            Task<bool> connected = Task.Run(() => CheckForInternetConnection());
+            while (!connected.IsCompleted)
+                yield return null;
+            if (connected.Result)
             {
                 PlayerPrefs.SetInt("5timer", PlayerPrefs.GetInt("5timer") + 1);
 

@@ -28,12 +28,14 @@ public class Spread : MonoBehaviour
 		this.transform.Find ("AS_Bullet (6)").Rotate (spreadXC, spreadYD,0);
 		this.transform.Find ("AS_Bullet (7)").Rotate (spreadXC, -spreadYD,0);
 		this.transform.Find ("AS_Bullet (8)").Rotate (-spreadXC, spreadYD,0);
+		runOnce = false;
 	}
 
 	// Update is called once per frame
 	void Update () 
 	{
-		// runOnce limits this block to the first Update frame.
+		// Start clears runOnce once it has angled the bullets, so this block never angles them a
+		// second time.
 		if (runOnce) 
 		{
 			this.transform.Find ("AS_Bullet (1)").Rotate (-spreadXA, 0,0);

@@ -15,6 +15,8 @@ public class Touchhandle : MonoBehaviour, IPointerDownHandler,IPointerUpHandler 
 
     public void OnPointerUp(PointerEventData data)
     {
+        // A release within 0.1 s of the press also drops the allow still waiting.
+        CancelInvoke("allow");
         allowrotation = false;
     }
 

@@ -120,6 +120,7 @@ public class Transition : MonoBehaviour
 		else
 		{
 			GameObject.Find(control).GetComponent<Image>().sprite = Resources.Load<Sprite> (buttonPath + control + "On");
+			offSprite = Resources.Load<Sprite> (buttonPath + control + "Off");
 		}
 
 		// These controls get fixed timing and a click sound. Here the press lasts 0.15 s plus 0.1
@@ -146,8 +147,8 @@ public class Transition : MonoBehaviour
 
 		yield return new WaitForSeconds(animDelay);
 
-		// Restores the released look. offSprite is only loaded in the ButtonTransition branch
-		// above.
+		// Restores the released look. offSprite stays null when the button's ButtonTransition has
+		// useTransition off, and that branch below leaves the sprite alone.
 		if(useTransition)
 		{
 			if(GameObject.Find(control).GetComponent<ButtonTransition>())
@@ -437,6 +438,7 @@ public class Transition : MonoBehaviour
 		if (control == "BuyBulletsButton")
 		{
 			InAppPurchase.Purchase("duck_hunting_multi_shot_gun_bullets");
+			TransitionManager.TimePause();
 		}
 		// 500 coins refill the current gun to 100 rounds and mark it Full, then resume play. Time
 		// is released because PurchaseBulletPopup paused it.
@@ -460,6 +462,9 @@ public class Transition : MonoBehaviour
 			{
 				GameObject coinWeapon = TransitionManager.GetChild("Canvas", "BulletPurchasePanel");
 				coinWeapon.transform.Find("CoinsPopup").gameObject.SetActive(true);
+				// The press set timeScale to 1 for its waits; the purchase screen stays, so play
+				// stays paused behind it.
+				TransitionManager.TimePause();
 			}
 		}
 

@@ -57,13 +57,15 @@ public class Variable
 		{
 			Gun gunTemp = GameObject.FindWithTag ("Player").GetComponent<GunHanddle> ().Guns [1];
 
-			// Rounds the clip down to a multiple of 5 before saving, for example 13 becomes 10.
-			while (gunTemp.Clip % 5 != 0)
+			// Rounds the saved clip down to a multiple of 5, for example 13 becomes 10. The gun
+			// keeps its own rounds.
+			int clip = gunTemp.Clip;
+			while (clip % 5 != 0)
 			{
-				--gunTemp.Clip;
+				--clip;
 			}
 
-			PlayerPrefs.SetInt ("GunClip", gunTemp.Clip);
+			PlayerPrefs.SetInt ("GunClip", clip);
 			PlayerPrefs.SetInt ("GunAmmoIn", gunTemp.AmmoIn);
 			PlayerPrefs.Save ();
 		}

@@ -27,7 +27,7 @@ public class WavePoint : MonoBehaviour
 	/// </summary>
 	public void Reset()
 	{
-		if(positions.Length > 0)
+		if(ducks.Length > 0)
 		{
 			for (int i = 0; i < ducks.Length; ++i) 
 			{

@@ -1,13 +1,14 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
 /// The game run inside the test process through the host's own setup and commands, for what no
-/// command reaches: an ad closing with ReturnCode 2, which nothing in the game stores, and
-/// TransitionManager's helpers.
+/// command reaches: an ad closing with ReturnCode 2, which nothing in the game stores, a tap on the
+/// touch area, and TransitionManager's helpers.
 /// </summary>
 public class InProcessTests
 {
@@ -42,6 +43,18 @@ public class InProcessTests
 	}
 
 	[Fact]
+	public void ATapShorterThanTheRotationDelayLeavesRotationOff()
+	{
+		Load("S1_WaveMode");
+		var touch = UnityEngine.Object.FindObjectOfType<Touchhandle>();
+		touch.OnPointerDown(new PointerEventData());
+		Do("wait 0.05");
+		touch.OnPointerUp(new PointerEventData());
+		Do("wait 0.2");
+		Assert.False(Touchhandle.allowrotation);
+	}
+
+	[Fact]
 	public void SavePathVolumeLookupPelletSpreadAndEffect()
 	{
 		Assert.Equal(Path.Combine(Path.GetDirectoryName(Application.dataPath), "save.dat"), TransitionManager.GetSavePath("save.dat"));
@@ -54,9 +67,9 @@ public class InProcessTests
 		gun.AmmoIn = 1;
 		gun.Shoot();
 		Do("wait 0.1");
-		// Spread tilts pellet 1 up by spreadXA on Start and again on its first Update.
+		// Spread tilts pellet 1 up by spreadXA, once.
 		Transform pellet = GameObject.Find("Gun2Bullet(Clone)").transform.Find("AS_Bullet (1)");
-		Assert.InRange((pellet.localRotation * Vector3.forward).y, 0.069f, 0.071f);
+		Assert.InRange((pellet.localRotation * Vector3.forward).y, 0.034f, 0.036f);
 		Transform effect = GameObject.Find("Effect").transform;
 		Vector3 toCamera = (GameObject.Find("FPSCamera").transform.position - effect.position).normalized;
 		Assert.InRange(Vector3.Dot(effect.forward, toCamera), 0.999f, 1.001f);

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 
 /// <summary>
 /// Launches of the built example as a player would run it, each with commands on standard input
@@ -22,7 +23,10 @@ public class Launch
 		File.WriteAllLines(Path.Combine(Folder, "PlayerPrefs.txt"), prefs.Select(p => "i\t" + p.Replace('=', '\t')));
 	}
 
-	/// <summary>Runs the commands, separated by ';', and returns what the game printed.</summary>
+	/// <summary>
+	/// Runs the commands, separated by ';', and returns what the game printed. At "sleep" the game
+	/// gets two seconds of real time, for what it does off the main thread.
+	/// </summary>
 	public string Run(string commands, params string[] environment)
 	{
 		var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", Path.Combine(AppContext.BaseDirectory, "Example.dll"))
@@ -36,7 +40,12 @@ public class Launch
 		foreach (var pair in environment)
 			start.Environment[pair.Split('=')[0]] = pair.Split('=', 2)[1];
 		using var process = Process.Start(start);
-		process.StandardInput.Write(commands.Replace(";", "\n") + "\n");
+		string[] parts = commands.Split("sleep;");
+		for (int i = 0; i < parts.Length; i++)
+		{
+			if (i > 0) Thread.Sleep(2000);
+			process.StandardInput.Write(parts[i].Replace(";", "\n") + "\n");
+		}
 		process.StandardInput.Close();
 		string output = process.StandardOutput.ReadToEnd();
 		process.WaitForExit();

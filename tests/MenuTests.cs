@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -28,8 +29,10 @@ public class MenuTests
 		Assert.Contains("screen: MainMenuPanel\n", shows[1]);
 		Assert.Contains("screen: ExitPanel\n", shows[2]);
 		Assert.Contains("screen: MainMenuPanel\n", shows[3]);
-		var round = Shows(game.Run(ToWaves + "click Wave1;wait 0.5;key Escape;wait 0.5;show"));
+		var round = Shows(game.Run(ToWaves + "click Wave1;wait 0.5;key Escape;wait 0.5;show;click PauseButton;wait 0.5;key Escape;wait 0.5;click MenuFromPauseButton;wait 1;show"));
 		Assert.Contains("screen: GamePlay\npanels: HudPanel\n", round[0]);
+		// An Escape on the pause screen, which has no entry, is not kept for the menu.
+		Assert.Contains("screen: MainMenuPanel\npanels: MainMenuPanel\n", round[1]);
 	}
 
 	[Fact]
@@ -77,7 +80,7 @@ public class MenuTests
 	{
 		string proxy = Proxy();
 		var game = new Launch([.. Quiet, "5timer=4"]);
-		var output = game.Run(Menu + "wait 6;show;click SuggestionEmailButton;wait 0.5;show", proxy);
+		var output = game.Run(Menu + "sleep;wait 6.5;show;click SuggestionEmailButton;wait 0.5;show", proxy);
 		Assert.Contains("screen: SuggestionPanel\n", Shows(output)[0]);
 		Assert.Contains("OpenURL: mailto:", output);
 		Assert.Contains("screen: MainMenuPanel\n", Shows(output)[1]);
@@ -85,8 +88,14 @@ public class MenuTests
 		game.Run(Menu, proxy);
 		Assert.Equal("5", game.Pref("5timer"));
 		var offline = new Launch([.. Quiet, "5timer=4"]);
-		Assert.Contains("No internet", offline.Run(Menu + "wait 6"));
+		Assert.Contains("No internet", offline.Run(Menu + "sleep;wait 6"));
 		Assert.Equal("4", offline.Pref("5timer"));
+		// A proxy that takes the request and never answers does not hold up the launch.
+		var silent = new TcpListener(IPAddress.Loopback, 0);
+		silent.Start();
+		var watch = Stopwatch.StartNew();
+		Assert.Contains("screen: MainMenuPanel\n", new Launch(Quiet).Run(Menu + "show", "http_proxy=http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port));
+		Assert.InRange(watch.Elapsed.TotalSeconds, 0, 30);
 	}
 
 	[Fact]

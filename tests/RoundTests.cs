@@ -136,13 +136,15 @@ public class RoundTests
 	public void SecondGunWithoutBulletsOpensThePurchasePanelThenSwitchesBack()
 	{
 		var game = new Launch([.. Quiet, "Weapon2Unlocked=1", "TotalCash=300"]);
-		var output = game.Run(Gun2Wave1 + "show;click 500Button;wait 0.5;show;click BuyBulletsButton;wait 0.5;click GunSwitchButton;wait 0.5;show");
+		var output = game.Run(Gun2Wave1 + "show;click 500Button;wait 0.5;show;click BuyBulletsButton;wait 0.5;show;click GunSwitchButton;wait 0.5;show");
 		var shows = Shows(output);
 		Assert.Contains("screen: BulletPurchasePanel\n", shows[0]);
 		Assert.Contains("text CoinsPopup: Not enough coins\n", shows[1]);
+		Assert.Contains("time scale: 0\n", shows[1]);
 		Assert.Contains("Billing: duck_hunting_multi_shot_gun_bullets not paid", output);
-		Assert.Contains("panels: HudPanel\n", shows[2]);
-		Assert.DoesNotContain("BulletsText", shows[2]);
+		Assert.Contains("time scale: 0\n", shows[2]);
+		Assert.Contains("panels: HudPanel\n", shows[3]);
+		Assert.DoesNotContain("BulletsText", shows[3]);
 		Assert.Equal("0", game.Pref("CurrentWeapon"));
 	}
 

@@ -127,7 +127,8 @@ namespace UnityEngine
 				messages[key] = m = b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 			try
 			{
-				m?.Invoke(b, null);
+				// A Start that returns IEnumerator runs as a coroutine.
+				if (m?.Invoke(b, null) is IEnumerator routine) b.StartCoroutine(routine);
 			}
 			catch (TargetInvocationException e)
 			{

@@ -193,6 +193,11 @@ namespace UnityEngine
 			Engine.invokes.Add(new Engine.Timer { owner = this, method = methodName, wait = time });
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			Engine.invokes.RemoveAll(t => t.owner == this && t.method == methodName);
+		}
+
 		public void StartCoroutine(string methodName, object value)
 		{
 			var m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
