@@ -92,7 +92,7 @@ static class Scenes
 		GameObject body = Make("Player", null, true, "Player");
 		var player = body.AddComponent<Player>();
 		var guns = body.AddComponent<GunHanddle>();
-		var look = body.AddComponent<abc>();
+		var look = body.AddComponent<MouseLook>();
 		GameObject camera = At(Make("FPSCamera", body), 0, 2, 0);
 		Make("Whistle", camera).AddComponent<AudioSource>().clip = Clip("Whistle", 1);
 		guns.Guns = new[] { MakeGun(camera, "Gun1", true), MakeGun(camera, "Gun2", false) };

@@ -64,12 +64,12 @@ public class Player : MonoBehaviour
 
     public void ChangeTransform()
     {
-        // Set from the stand before moving, so abc turns the view relative to the new stand.
-        GetComponent<abc>().originalRotation = positions[index].transform.rotation;
+        // Set from the stand before moving, so MouseLook turns the view relative to the new stand.
+        GetComponent<MouseLook>().originalRotation = positions[index].transform.rotation;
 
         transform.position = positions[index].transform.position;
         transform.rotation = positions[index].transform.rotation;
-        GetComponent<abc>().Reset();
+        GetComponent<MouseLook>().Reset();
         // camPositions is read with the same index, so it must be at least as long as positions.
         cam.transform.position = camPositions[index].transform.position;
         cam.transform.rotation = camPositions[index].transform.rotation;

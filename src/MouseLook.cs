@@ -4,7 +4,7 @@ using UnityEngine;
 /// Turns the body left and right and the camera up and down from mouse or touch axes, with each
 /// angle clamped to its max.
 /// </summary>
-public class abc : MonoBehaviour
+public class MouseLook : MonoBehaviour
 {
 	public float horizontsensitivity;
 	public float verticalsensitivity;
