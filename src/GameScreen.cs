@@ -12,7 +12,7 @@ public class GameScreen
 	public static string WeaponSelection = "WeaponSelectionPanel";
     public static string WeaponPurchase = "WeaponPurchasePanel";
 	public static string WaveSelection = "WaveSelectionPanel";
-	public static string InifnitySelection = "InfinitySelectionPanel";
+	public static string InfinitySelection = "InfinitySelectionPanel";
 	public static string Loading="LoadingPanel";
 	public static string GamePlay = "GamePlay";
 	public static string Hud = "HudPanel";
@@ -24,7 +24,7 @@ public class GameScreen
 	// Indexes into TransitionManager.screenList, for SetActive(int). CoinMap and PurchaseMap are
 	// both the map purchase screen.
 	public static int Start = 0;
-	public static int Confim = 1;
+	public static int Confirm = 1;
 	public static int Menu = 2;
 	public static int Weapon = 3;
 	public static int PurchaseMap = 4;

@@ -45,7 +45,7 @@ public class Google : MonoBehaviour {
 		}
 		else if(returnCode == 3)
 		{
-			TransitionManager.SetActive("Canvas", null, "Canvas", null, GameScreen.InifnitySelection).GetComponent<InfinityUnlocking>().Reload();
+			TransitionManager.SetActive("Canvas", null, "Canvas", null, GameScreen.InfinitySelection).GetComponent<InfinityUnlocking>().Reload();
 			TransitionManager.GetChild("Canvas",GameScreen.Hud).SetActive(true);
 			Time.timeScale=1;
 			SimpleGoogleAdmobScript.Instance.LoadInterstitial();

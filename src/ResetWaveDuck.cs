@@ -2,20 +2,20 @@ using UnityEngine;
 
 public class ResetWaveDuck : MonoBehaviour
 {
-    private Vector3 positon;
+    private Vector3 position;
     /// <summary>
     /// Awake stores the placed position, and Start puts the duck back there flying.
     /// </summary>
     private void Awake()
     {
-        positon = transform.position;
+        position = transform.position;
       
     }
 	// Use this for initialization
 	void Start ()
 	{
         GetComponent<Animation>().Play("fly");
-	    transform.position = positon;
+	    transform.position = position;
         gameObject.SetActive(true);
 	}
 	

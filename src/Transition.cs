@@ -240,7 +240,7 @@ public class Transition : MonoBehaviour
 
 		if (control == "ExitButton")
 		{
-			TransitionManager.SetActive (GameScreen.Confim);
+			TransitionManager.SetActive (GameScreen.Confirm);
 		}
 
 		if (control == "YesButton")
@@ -348,7 +348,7 @@ public class Transition : MonoBehaviour
 			PlayerPrefs.SetInt ("CurrentWeapon", 0);
 			PlayerPrefs.Save ();
 			if(PlayerPrefs.GetString("CurrentScene") == "S2_InfinityMode")
-				TransitionManager.SetActive("Canvas", null, "Canvas", null, GameScreen.InifnitySelection).GetComponent<InfinityUnlocking>().Reload();
+				TransitionManager.SetActive("Canvas", null, "Canvas", null, GameScreen.InfinitySelection).GetComponent<InfinityUnlocking>().Reload();
 			else
 				TransitionManager.SetActive("Canvas", null, "Canvas", null, GameScreen.WaveSelection).GetComponent<WaveUnlocking>().Reload();
 		}
@@ -361,7 +361,7 @@ public class Transition : MonoBehaviour
 				PlayerPrefs.SetInt ("CurrentWeapon", 1);
 				PlayerPrefs.Save ();
 				if(PlayerPrefs.GetString("CurrentScene") == "S2_InfinityMode")
-					TransitionManager.SetActive("Canvas", null, "Canvas", null, GameScreen.InifnitySelection).GetComponent<InfinityUnlocking>().Reload();
+					TransitionManager.SetActive("Canvas", null, "Canvas", null, GameScreen.InfinitySelection).GetComponent<InfinityUnlocking>().Reload();
 				else
 					TransitionManager.SetActive("Canvas", null, "Canvas", null, GameScreen.WaveSelection).GetComponent<WaveUnlocking>().Reload();
 			}
@@ -623,7 +623,7 @@ public class Transition : MonoBehaviour
 					}
 				}
 			}
-			else if(TransitionManager.CurrentScreen == GameScreen.WaveSelection || TransitionManager.CurrentScreen == GameScreen.InifnitySelection)
+			else if(TransitionManager.CurrentScreen == GameScreen.WaveSelection || TransitionManager.CurrentScreen == GameScreen.InfinitySelection)
 			{
 				if (SceneManager.GetActiveScene().buildIndex == 1)
 				{
@@ -1185,7 +1185,7 @@ public class Transition : MonoBehaviour
 		{
 			if(GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Locked")
 			{
-				TransitionManager.GetChild(GameScreen.InifnitySelection, "LockedStateInfo").SetActive(true);
+				TransitionManager.GetChild(GameScreen.InfinitySelection, "LockedStateInfo").SetActive(true);
 			}
 			else if(GameObject.Find(control).GetComponent<Image>().sprite.name == "WaveUnlocked" || GameObject.Find(control).GetComponent<Image>().sprite.name == "CurrentWave" || GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Off")
 			{
@@ -1199,7 +1199,7 @@ public class Transition : MonoBehaviour
 		{
 			if(GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Locked")
 			{
-				TransitionManager.GetChild(GameScreen.InifnitySelection, "LockedStateInfo").SetActive(true);
+				TransitionManager.GetChild(GameScreen.InfinitySelection, "LockedStateInfo").SetActive(true);
 			}
 			else if(GameObject.Find(control).GetComponent<Image>().sprite.name == "WaveUnlocked" || GameObject.Find(control).GetComponent<Image>().sprite.name == "CurrentWave" || GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Off")
 			{
@@ -1213,7 +1213,7 @@ public class Transition : MonoBehaviour
 		{
 			if(GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Locked")
 			{
-				TransitionManager.GetChild(GameScreen.InifnitySelection, "LockedStateInfo").SetActive(true);
+				TransitionManager.GetChild(GameScreen.InfinitySelection, "LockedStateInfo").SetActive(true);
 			}
 			else if(GameObject.Find(control).GetComponent<Image>().sprite.name == "WaveUnlocked" || GameObject.Find(control).GetComponent<Image>().sprite.name == "CurrentWave" || GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Off")
 			{
@@ -1227,7 +1227,7 @@ public class Transition : MonoBehaviour
 		{
 			if(GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Locked")
 			{
-				TransitionManager.GetChild(GameScreen.InifnitySelection, "LockedStateInfo").SetActive(true);
+				TransitionManager.GetChild(GameScreen.InfinitySelection, "LockedStateInfo").SetActive(true);
 			}
 			else if(GameObject.Find(control).GetComponent<Image>().sprite.name == "WaveUnlocked" || GameObject.Find(control).GetComponent<Image>().sprite.name == "CurrentWave" || GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Off")
 			{
@@ -1241,7 +1241,7 @@ public class Transition : MonoBehaviour
 		{
 			if(GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Locked")
 			{
-				TransitionManager.GetChild(GameScreen.InifnitySelection, "LockedStateInfo").SetActive(true);
+				TransitionManager.GetChild(GameScreen.InfinitySelection, "LockedStateInfo").SetActive(true);
 			}
 			else if(GameObject.Find(control).GetComponent<Image>().sprite.name == "WaveUnlocked" || GameObject.Find(control).GetComponent<Image>().sprite.name == "CurrentWave" || GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Off")
 			{
@@ -1255,7 +1255,7 @@ public class Transition : MonoBehaviour
 		{
 			if(GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Locked")
 			{
-				TransitionManager.GetChild(GameScreen.InifnitySelection, "LockedStateInfo").SetActive(true);
+				TransitionManager.GetChild(GameScreen.InfinitySelection, "LockedStateInfo").SetActive(true);
 			}
 			else if(GameObject.Find(control).GetComponent<Image>().sprite.name == "WaveUnlocked" || GameObject.Find(control).GetComponent<Image>().sprite.name == "CurrentWave" || GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Off")
 			{
@@ -1269,7 +1269,7 @@ public class Transition : MonoBehaviour
 		{
 			if(GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Locked")
 			{
-				TransitionManager.GetChild(GameScreen.InifnitySelection, "LockedStateInfo").SetActive(true);
+				TransitionManager.GetChild(GameScreen.InfinitySelection, "LockedStateInfo").SetActive(true);
 			}
 			else if(GameObject.Find(control).GetComponent<Image>().sprite.name == "WaveUnlocked" || GameObject.Find(control).GetComponent<Image>().sprite.name == "CurrentWave" || GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Off")
 			{
@@ -1283,7 +1283,7 @@ public class Transition : MonoBehaviour
 		{
 			if(GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Locked")
 			{
-				TransitionManager.GetChild(GameScreen.InifnitySelection, "LockedStateInfo").SetActive(true);
+				TransitionManager.GetChild(GameScreen.InfinitySelection, "LockedStateInfo").SetActive(true);
 			}
 			else if(GameObject.Find(control).GetComponent<Image>().sprite.name == "WaveUnlocked" || GameObject.Find(control).GetComponent<Image>().sprite.name == "CurrentWave" || GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Off")
 			{
@@ -1297,7 +1297,7 @@ public class Transition : MonoBehaviour
 		{
 			if(GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Locked")
 			{
-				TransitionManager.GetChild(GameScreen.InifnitySelection, "LockedStateInfo").SetActive(true);
+				TransitionManager.GetChild(GameScreen.InfinitySelection, "LockedStateInfo").SetActive(true);
 			}
 			else if(GameObject.Find(control).GetComponent<Image>().sprite.name == "WaveUnlocked" || GameObject.Find(control).GetComponent<Image>().sprite.name == "CurrentWave" || GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Off")
 			{
@@ -1311,7 +1311,7 @@ public class Transition : MonoBehaviour
 		{
 			if(GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Locked")
 			{
-				TransitionManager.GetChild(GameScreen.InifnitySelection, "LockedStateInfo").SetActive(true);
+				TransitionManager.GetChild(GameScreen.InfinitySelection, "LockedStateInfo").SetActive(true);
 			}
 			else if(GameObject.Find(control).GetComponent<Image>().sprite.name == "WaveUnlocked" || GameObject.Find(control).GetComponent<Image>().sprite.name == "CurrentWave" || GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Off")
 			{
@@ -1325,7 +1325,7 @@ public class Transition : MonoBehaviour
 		{
 			if(GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Locked")
 			{
-				TransitionManager.GetChild(GameScreen.InifnitySelection, "LockedStateInfo").SetActive(true);
+				TransitionManager.GetChild(GameScreen.InfinitySelection, "LockedStateInfo").SetActive(true);
 			}
 			else if(GameObject.Find(control).GetComponent<Image>().sprite.name == "WaveUnlocked" || GameObject.Find(control).GetComponent<Image>().sprite.name == "CurrentWave" || GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Off")
 			{
@@ -1339,7 +1339,7 @@ public class Transition : MonoBehaviour
 		{
 			if(GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Locked")
 			{
-				TransitionManager.GetChild(GameScreen.InifnitySelection, "LockedStateInfo").SetActive(true);
+				TransitionManager.GetChild(GameScreen.InfinitySelection, "LockedStateInfo").SetActive(true);
 			}
 			else if(GameObject.Find(control).GetComponent<Image>().sprite.name == "WaveUnlocked" || GameObject.Find(control).GetComponent<Image>().sprite.name == "CurrentWave" || GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Off")
 			{
@@ -1353,7 +1353,7 @@ public class Transition : MonoBehaviour
 		{
 			if(GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Locked")
 			{
-				TransitionManager.GetChild(GameScreen.InifnitySelection, "LockedStateInfo").SetActive(true);
+				TransitionManager.GetChild(GameScreen.InfinitySelection, "LockedStateInfo").SetActive(true);
 			}
 			else if(GameObject.Find(control).GetComponent<Image>().sprite.name == "WaveUnlocked" || GameObject.Find(control).GetComponent<Image>().sprite.name == "CurrentWave" || GameObject.Find(control).GetComponent<Image>().sprite.name == control+"Off")
 			{

@@ -172,8 +172,8 @@ public class TransitionManager : MonoBehaviour {
 	/// </summary>
 	public static void HideAllChildren(string parentName, string[] exceptions)
 	{
-		int numberOfParents = GameObject.Find(parentName).transform.childCount;
-		for (int i = 0; i < numberOfParents; ++i) {
+		int numberOfChildren = GameObject.Find(parentName).transform.childCount;
+		for (int i = 0; i < numberOfChildren; ++i) {
 			var current = GameObject.Find (parentName).transform.GetChild (i);
 			if(exceptions != null && exceptions.Length > 0)
 			{
@@ -203,8 +203,8 @@ public class TransitionManager : MonoBehaviour {
 	/// </summary>
 	public static GameObject GetChild(string parentName, string childName)
 	{
-		int numberOfChilds = GameObject.Find(parentName).transform.childCount;
-		for (int i = 0; i < numberOfChilds; ++i)
+		int numberOfChildren = GameObject.Find(parentName).transform.childCount;
+		for (int i = 0; i < numberOfChildren; ++i)
 		{
 			var current =  GameObject.Find(parentName).transform.GetChild(i);
 			if(childName == current.name)
@@ -219,16 +219,16 @@ public class TransitionManager : MonoBehaviour {
 
 	public static void SetActiveChildren(string parentName, bool active)
 	{
-		int numberOfParents = GameObject.Find(parentName).transform.childCount;
-		for (int i = 0; i < numberOfParents; ++i) {
+		int numberOfChildren = GameObject.Find(parentName).transform.childCount;
+		for (int i = 0; i < numberOfChildren; ++i) {
 			var current = GameObject.Find (parentName).transform.GetChild (i);
 			current.gameObject.SetActive (active);
 		}
 	}
 	public static void SetActiveChildren(GameObject parent, bool active)
 	{
-		int numberOfParents = parent.transform.childCount;
-		for (int i = 0; i < numberOfParents; ++i) {
+		int numberOfChildren = parent.transform.childCount;
+		for (int i = 0; i < numberOfChildren; ++i) {
 			var current = parent.transform.GetChild (i);
 			current.gameObject.SetActive (active);
 		}
