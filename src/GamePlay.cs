@@ -404,7 +404,7 @@ public class GamePlay : MonoBehaviour
 			}
 		}
 
-		TransitionManager.GetChild("Canvas","HudPanel").SetActive(false);
+		TransitionManager.GetChild("Canvas",GameScreen.Hud).SetActive(false);
 		TransitionManager.GetChild("Canvas","WaveFailedMessage").SetActive(true);
 	}
 

@@ -16,9 +16,9 @@ public class InfinityUnlocking : MonoBehaviour
 		bool championship = PlayerPrefs.HasKey("ChampionshipUnlocked");
 		for (int i = 0; i < buttons.Length; ++i)
 		{
-			GameObject temp = buttons [i];
+			GameObject button = buttons [i];
 			bool locked = i + 1 >= FirstLocked && !championship;
-			temp.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Sprite/" + temp.name + (locked ? "Locked" : "Off"));
+			button.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Sprite/" + button.name + (locked ? "Locked" : "Off"));
 		}
 	}
 }

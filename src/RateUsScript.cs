@@ -6,8 +6,7 @@ using System.Threading.Tasks;
 
 public class RateUsScript : MonoBehaviour
 {
-    private bool pressed=
-    false;
+    private bool pressed=false;
     private bool never=false;
     public int timesPlayed = 5;
     public float triggerAfterSeconds = 6.0f;
@@ -64,14 +63,14 @@ public class RateUsScript : MonoBehaviour
     public void RateUs()
     {
         pressed = true;
-        TransitionManager.SetActive(0);
+        TransitionManager.SetActive(GameScreen.Start);
     }
 
     public void No()
     {
         never = true;
         pressed = true;
-        TransitionManager.SetActive(0);
+        TransitionManager.SetActive(GameScreen.Start);
     }
 
     public void SendEmail()
@@ -81,7 +80,7 @@ public class RateUsScript : MonoBehaviour
         string subject = MyEscapeURL("Feedback.Duck Hunting 3D Divers Duck");
         string body = MyEscapeURL("");
         Application.OpenURL("mailto:" + email + "?subject=" + subject + "&body=" + body);
-        TransitionManager.SetActive(0);
+        TransitionManager.SetActive(GameScreen.Start);
     }
 
     private string MyEscapeURL(string url)

@@ -81,11 +81,11 @@ public class Transition : MonoBehaviour
 				// so re-slicing it changes which art is shown.
 				if(control == "JungleLocked")
 				{
-					int use = PlayerPrefs.GetInt("Map2Unlocked");
+					int unlocked = PlayerPrefs.GetInt("Map2Unlocked");
 					Sprite[] splittedSprites = Resources.LoadAll<Sprite>("Sprite/Main");
 					// When still locked, the on and off states share one sprite, so the press
 					// shows no change.
-					if(use == 1)
+					if(unlocked == 1)
 					{
 						onSprite = splittedSprites[2];
 						offSprite = splittedSprites[1];
@@ -99,9 +99,9 @@ public class Transition : MonoBehaviour
 
 				if(control == "Weapon2Locked")
 				{
-					int use = PlayerPrefs.GetInt("Weapon2Unlocked");
+					int unlocked = PlayerPrefs.GetInt("Weapon2Unlocked");
 					Sprite[] splittedSprites = Resources.LoadAll<Sprite>("Sprite/Main");
-					if(use == 1)
+					if(unlocked == 1)
 					{
 						onSprite = splittedSprites[5];
 						offSprite = splittedSprites[4];
@@ -268,9 +268,8 @@ public class Transition : MonoBehaviour
 		// screen is shown even though Map2Unlocked is 1.
 		if(control == "JungleLocked")
 		{
-			int use;
-			use = PlayerPrefs.GetInt("Map2Unlocked");
-			if(use == 1)
+			int unlocked = PlayerPrefs.GetInt("Map2Unlocked");
+			if(unlocked == 1)
 			{
 				if(PlayGameServices.isSignedIn())
 				{
@@ -315,11 +314,11 @@ public class Transition : MonoBehaviour
 		// balance is checked first, so TotalCash never goes below zero here.
 		if (control == "CoinMapButton")
 		{
-			int use = PlayerPrefs.GetInt ("TotalCash");
+			int cash = PlayerPrefs.GetInt ("TotalCash");
 
-			if(use >= 1000)
+			if(cash >= 1000)
 			{
-				PlayerPrefs.SetInt ("TotalCash", use - 1000);
+				PlayerPrefs.SetInt ("TotalCash", cash - 1000);
 				PlayerPrefs.Save ();
 				PlayerPrefs.SetInt("Map2Unlocked",1);
 				PlayerPrefs.Save ();
@@ -335,7 +334,7 @@ public class Transition : MonoBehaviour
 			{
 				// Not enough coins: only the popup on the panel already shown is activated, and no
 				// screen changes.
-				GameObject coinMap = TransitionManager.GetChild("Canvas", "MapPurchasePanel");
+				GameObject coinMap = TransitionManager.GetChild("Canvas", GameScreen.MapPurchase);
 				coinMap.transform.Find("CoinsPopup").gameObject.SetActive(true);
 			}
 		}
@@ -355,8 +354,8 @@ public class Transition : MonoBehaviour
 
 		if (control == "Weapon2Locked")
 		{
-			int use = PlayerPrefs.GetInt("Weapon2Unlocked");
-			if(use == 1)
+			int unlocked = PlayerPrefs.GetInt("Weapon2Unlocked");
+			if(unlocked == 1)
 			{
 				PlayerPrefs.SetInt ("CurrentWeapon", 1);
 				PlayerPrefs.Save ();
@@ -383,11 +382,11 @@ public class Transition : MonoBehaviour
 		// 2000 coins unlock only the second weapon and also set AmmoClip to 100.
 		if (control == "CoinWeaponButton")
 		{
-			int use = PlayerPrefs.GetInt ("TotalCash");
+			int cash = PlayerPrefs.GetInt ("TotalCash");
 
-			if(use >= 2000)
+			if(cash >= 2000)
 			{
-				PlayerPrefs.SetInt ("TotalCash", use - 2000);
+				PlayerPrefs.SetInt ("TotalCash", cash - 2000);
 				PlayerPrefs.Save ();
 				PlayerPrefs.SetInt("Weapon2Unlocked",1);
 				PlayerPrefs.Save ();
@@ -399,7 +398,7 @@ public class Transition : MonoBehaviour
 			}
 			else
 			{
-				GameObject coinWeapon = TransitionManager.GetChild("Canvas", "WeaponPurchasePanel");
+				GameObject coinWeapon = TransitionManager.GetChild("Canvas", GameScreen.WeaponPurchase);
 				coinWeapon.transform.Find("CoinsPopup").gameObject.SetActive(true);
 			}
 		}
@@ -444,11 +443,11 @@ public class Transition : MonoBehaviour
 		// is released because PurchaseBulletPopup paused it.
 		if (control == "500Button")
 		{
-			int use = PlayerPrefs.GetInt ("TotalCash");
+			int cash = PlayerPrefs.GetInt ("TotalCash");
 
-			if(use >= 500)
+			if(cash >= 500)
 			{
-				PlayerPrefs.SetInt ("TotalCash", use - 500);
+				PlayerPrefs.SetInt ("TotalCash", cash - 500);
 				PlayerPrefs.Save ();
 
 				GameObject.FindWithTag("Player").GetComponent<GunHanddle>().CurrentGun.Clip = 100;
@@ -460,8 +459,8 @@ public class Transition : MonoBehaviour
 			}
 			else
 			{
-				GameObject coinWeapon = TransitionManager.GetChild("Canvas", "BulletPurchasePanel");
-				coinWeapon.transform.Find("CoinsPopup").gameObject.SetActive(true);
+				GameObject bullets = TransitionManager.GetChild("Canvas", GameScreen.Bullet);
+				bullets.transform.Find("CoinsPopup").gameObject.SetActive(true);
 				// The press set timeScale to 1 for its waits; the purchase screen stays, so play
 				// stays paused behind it.
 				TransitionManager.TimePause();
@@ -743,7 +742,7 @@ public class Transition : MonoBehaviour
 		// Advances to the next wave in the same scene without reloading it.
 		if (control == "NextButton")
 		{
-			TransitionManager.SetActive("Canvas", null, "Canvas", null, "HudPanel");
+			TransitionManager.SetActive("Canvas", null, "Canvas", null, GameScreen.Hud);
 			TransitionManager.CurrentScreen = GameScreen.GamePlay;
 			GameObject.FindWithTag("Player").GetComponent<Player>().NextPosition();
 			TransitionManager.GamePlay();
@@ -799,7 +798,7 @@ public class Transition : MonoBehaviour
 			PlayerPrefs.Save ();
 			GameObject.Find("GamePlay").GetComponent<GamePlay>().StartWave1();
 			GameObject.Find("GamePlay").GetComponent<GamePlay>().ResetWave1();
-			TransitionManager.SetActive("Canvas", null, "Canvas", null, "HudPanel");
+			TransitionManager.SetActive("Canvas", null, "Canvas", null, GameScreen.Hud);
 			TransitionManager.CurrentScreen = GameScreen.GamePlay;
 			TransitionManager.GamePlay();
 			TransitionManager.TimeRelease();
@@ -817,7 +816,7 @@ public class Transition : MonoBehaviour
 				PlayerPrefs.Save ();
 				GameObject.Find("GamePlay").GetComponent<GamePlay>().StartWave2();
 				GameObject.Find("GamePlay").GetComponent<GamePlay>().ResetWave2();
-				TransitionManager.SetActive("Canvas", null, "Canvas", null, "HudPanel");
+				TransitionManager.SetActive("Canvas", null, "Canvas", null, GameScreen.Hud);
 				TransitionManager.CurrentScreen = GameScreen.GamePlay;
 				TransitionManager.GamePlay();
 				TransitionManager.TimeRelease();
@@ -836,7 +835,7 @@ public class Transition : MonoBehaviour
 				PlayerPrefs.Save ();
 				GameObject.Find("GamePlay").GetComponent<GamePlay>().StartWave3();
 				GameObject.Find("GamePlay").GetComponent<GamePlay>().ResetWave3();
-				TransitionManager.SetActive("Canvas", null, "Canvas", null, "HudPanel");
+				TransitionManager.SetActive("Canvas", null, "Canvas", null, GameScreen.Hud);
 				TransitionManager.CurrentScreen = GameScreen.GamePlay;
 				TransitionManager.GamePlay();
 				TransitionManager.TimeRelease();
@@ -855,7 +854,7 @@ public class Transition : MonoBehaviour
 				PlayerPrefs.Save ();
 				GameObject.Find("GamePlay").GetComponent<GamePlay>().StartWave4();
 				GameObject.Find("GamePlay").GetComponent<GamePlay>().ResetWave4();
-				TransitionManager.SetActive("Canvas", null, "Canvas", null, "HudPanel");
+				TransitionManager.SetActive("Canvas", null, "Canvas", null, GameScreen.Hud);
 				TransitionManager.CurrentScreen = GameScreen.GamePlay;
 				TransitionManager.GamePlay();
 				TransitionManager.TimeRelease();
@@ -874,7 +873,7 @@ public class Transition : MonoBehaviour
 				PlayerPrefs.Save ();
 				GameObject.Find("GamePlay").GetComponent<GamePlay>().StartWave5();
 				GameObject.Find("GamePlay").GetComponent<GamePlay>().ResetWave5();
-				TransitionManager.SetActive("Canvas", null, "Canvas", null, "HudPanel");
+				TransitionManager.SetActive("Canvas", null, "Canvas", null, GameScreen.Hud);
 				TransitionManager.CurrentScreen = GameScreen.GamePlay;
 				TransitionManager.GamePlay();
 				TransitionManager.TimeRelease();
@@ -893,7 +892,7 @@ public class Transition : MonoBehaviour
 				PlayerPrefs.Save ();
 				GameObject.Find("GamePlay").GetComponent<GamePlay>().StartWave6();
 				GameObject.Find("GamePlay").GetComponent<GamePlay>().ResetWave6();
-				TransitionManager.SetActive("Canvas", null, "Canvas", null, "HudPanel");
+				TransitionManager.SetActive("Canvas", null, "Canvas", null, GameScreen.Hud);
 				TransitionManager.CurrentScreen = GameScreen.GamePlay;
 				TransitionManager.GamePlay();
 				TransitionManager.TimeRelease();

@@ -73,9 +73,7 @@ public class TransitionManager : MonoBehaviour {
 			GetComponent<AudioSource> ().clip = clickAudio;
 			GetComponent<AudioSource> ().playOnAwake = false;
 			CurrentScreen = currentScreen;
-			// -1 is Unity's SleepTimeout.NeverSleep, which keeps the device screen from dimming
-			// during play.
-			Screen.sleepTimeout = -1;
+			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		}
 	}
 
@@ -87,8 +85,7 @@ public class TransitionManager : MonoBehaviour {
 			{
 			for(int i = 0; i < otherObjects.Length; ++i)
 			{
-					GameObject tempAry = otherObjects [i];
-					tempAry.SetActive (false);
+					otherObjects [i].SetActive (false);
 			}
 			}
 
@@ -180,8 +177,7 @@ public class TransitionManager : MonoBehaviour {
 				bool changed = false;
 				for(int j = 0; j < exceptions.Length; ++j)
 				{
-					string temp = exceptions [j];
-					if (current.name == temp) {
+					if (current.name == exceptions [j]) {
 						changed = true;
 						break;
 					}
@@ -240,10 +236,10 @@ public class TransitionManager : MonoBehaviour {
 		{
 			for (int i = 0; i < screenList.Count; ++i) 
 			{
-				ScreenInfo tempSelect = screenList [i];
-				if (tempSelect.name == CurrentScreen) 
+				ScreenInfo screen = screenList [i];
+				if (screen.name == CurrentScreen) 
 				{
-					return tempSelect;
+					return screen;
 				}
 			}
 		}
@@ -257,10 +253,10 @@ public class TransitionManager : MonoBehaviour {
 		{
 			for (int i = 0; i < screenList.Count; ++i) 
 			{
-				ScreenInfo tempSelect = screenList [i];
-				if (tempSelect.name == name) 
+				ScreenInfo screen = screenList [i];
+				if (screen.name == name) 
 				{
-					return tempSelect;
+					return screen;
 				}
 			}
 		}
@@ -274,13 +270,13 @@ public class TransitionManager : MonoBehaviour {
 	/// </summary>
 	public static GameObject SetActive(int index)
 	{
-		var last_select = Instance.screenList [index];
+		var screen = Instance.screenList [index];
 
-		HideAllChildren (last_select.parentName,last_select.parentExceptions);
-		var toOpen = GetChild (last_select.parentName,last_select.name);
+		HideAllChildren (screen.parentName,screen.parentExceptions);
+		var toOpen = GetChild (screen.parentName,screen.name);
 
 		toOpen.SetActive (true);
-		CurrentScreen = last_select.name;
+		CurrentScreen = screen.name;
 
 		return toOpen;
 	}
@@ -347,17 +343,17 @@ public class TransitionManager : MonoBehaviour {
 		if (Application.platform == RuntimePlatform.IPhonePlayer) {
 			// Drops the trailing "/Data", then one more folder. For example, /a/b/X.app/Data
 			// becomes /a/b, giving /a/b/Documents/filename.
-			string tempPath = Application.dataPath.Substring (0, Application.dataPath.Length - 5);
-			tempPath = tempPath.Substring (0, tempPath.LastIndexOf ('/'));
-			return Path.Combine (Path.Combine (tempPath, "Documents"), filename);
+			string path = Application.dataPath.Substring (0, Application.dataPath.Length - 5);
+			path = path.Substring (0, path.LastIndexOf ('/'));
+			return Path.Combine (Path.Combine (path, "Documents"), filename);
 		} else if (Application.platform == RuntimePlatform.Android) {
-			string temppath = Application.persistentDataPath;
-			temppath = temppath.Substring (0, temppath.LastIndexOf ('/'));
-			return Path.Combine (temppath, filename);
+			string path = Application.persistentDataPath;
+			path = path.Substring (0, path.LastIndexOf ('/'));
+			return Path.Combine (path, filename);
 		} else {
-			string temppath = Application.dataPath;
-			temppath = temppath.Substring (0, temppath.LastIndexOf ('/'));
-			return Path.Combine (temppath, filename);
+			string path = Application.dataPath;
+			path = path.Substring (0, path.LastIndexOf ('/'));
+			return Path.Combine (path, filename);
 		}
 	}
 

@@ -55,18 +55,18 @@ public class Variable
 	{
 		if (PlayerPrefs.GetInt("CurrentWeapon") == 1) 
 		{
-			Gun gunTemp = GameObject.FindWithTag ("Player").GetComponent<GunHanddle> ().Guns [1];
+			Gun gun = GameObject.FindWithTag ("Player").GetComponent<GunHanddle> ().Guns [1];
 
 			// Rounds the saved clip down to a multiple of 5, for example 13 becomes 10. The gun
 			// keeps its own rounds.
-			int clip = gunTemp.Clip;
+			int clip = gun.Clip;
 			while (clip % 5 != 0)
 			{
 				--clip;
 			}
 
 			PlayerPrefs.SetInt ("GunClip", clip);
-			PlayerPrefs.SetInt ("GunAmmoIn", gunTemp.AmmoIn);
+			PlayerPrefs.SetInt ("GunAmmoIn", gun.AmmoIn);
 			PlayerPrefs.Save ();
 		}
 	}
@@ -76,11 +76,8 @@ public class Variable
 	/// </summary>
 	public static void LoadBullets()
 	{
-		Gun gunTemp = GameObject.FindWithTag ("Player").GetComponent<GunHanddle> ().Guns [1];
-		int temp = PlayerPrefs.GetInt ("GunClip");
-		int temp2 = PlayerPrefs.GetInt ("GunAmmoIn");
-
-		gunTemp.AmmoIn = temp2;
-		gunTemp.Clip = temp;
+		Gun gun = GameObject.FindWithTag ("Player").GetComponent<GunHanddle> ().Guns [1];
+		gun.AmmoIn = PlayerPrefs.GetInt ("GunAmmoIn");
+		gun.Clip = PlayerPrefs.GetInt ("GunClip");
 	}
 }

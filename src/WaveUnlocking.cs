@@ -37,25 +37,24 @@ public class WaveUnlocking : MonoBehaviour
 			{
 				for (int i = 0; i < buttons.Length; ++i) 
 				{
-					GameObject temp = buttons [i];
-					int num = i;
+					GameObject button = buttons [i];
 					int lastUnlocked = PlayerPrefs.GetInt ("LastLevelUnlocked");
 					// Index below lastUnlocked means open; equal means the newest unlocked wave,
 					// which is animated; above means locked.
-					if (num < lastUnlocked) 
+					if (i < lastUnlocked) 
 					{
-						temp.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Sprite/" + temp.name +"Off");
-						temp.GetComponent<Animator> ().enabled = false;
+						button.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Sprite/" + button.name +"Off");
+						button.GetComponent<Animator> ().enabled = false;
 					} 
-					else if(num == lastUnlocked)
+					else if(i == lastUnlocked)
 					{
-						temp.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Sprite/" + temp.name +"Off");
-						temp.GetComponent<Animator> ().enabled = true;
+						button.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Sprite/" + button.name +"Off");
+						button.GetComponent<Animator> ().enabled = true;
 					}
 					else
 					{
-						temp.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Sprite/" + temp.name + "Locked");
-						temp.GetComponent<Animator> ().enabled = false;
+						button.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Sprite/" + button.name + "Locked");
+						button.GetComponent<Animator> ().enabled = false;
 					}
 				}
 			}

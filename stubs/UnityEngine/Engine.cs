@@ -265,6 +265,11 @@ namespace UnityEngine
 		public static int sleepTimeout { get; set; }
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	/// <summary>Kept in a plain text file under persistentDataPath: read at start, written by Save.</summary>
 	public static class PlayerPrefs
 	{
